@@ -520,7 +520,7 @@ public class WaveManager : MonoBehaviour {
 			break;
 		case 51:
 			GameManager.instance.TotalEnemy = 4;
-			if(GameManager.instance.isCampain && BtPlanet.selectedMap == 0)
+			if(GameManager.instance.isCampain && BtPlanet.selectedMap == 4)
 			{
 					if(PlayerPrefs.GetInt("Campain",0) < BtPlanet.selectedMap +1)
 					{

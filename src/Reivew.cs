@@ -1,0 +1,5 @@
+/// <summary>
+/// The rating prompt, a panel shown the same way.
+/// </summary>
+public class Reivew : GameOver {
+}
