@@ -42,7 +42,8 @@ public static class Scenes {
 
 	public static void LayOut(string level){
 		if(level == "Splash") new GameObject("Splash").AddComponent<Splash>();
-		if(level == "Menu") SoundManager.instance.name = "SoundManager";
+		// The SoundManager comes up in the menu, once, and stays.
+		if(level == "Menu" && SoundManager._instance == null) new GameObject("SoundManager").AddComponent<SoundManager>();
 		if(level != "Game") return;
 		new GameObject("GameManager").AddComponent<GameManager>().isCampain = campaign;
 		WaveManager waves = new GameObject("WaveManager").AddComponent<WaveManager>();

@@ -33,8 +33,7 @@ public class GameTests {
 		TextWriter console = System.Console.Out;
 		StringWriter output = new StringWriter();
 		System.Console.SetOut(output);
-		act();
-		System.Console.SetOut(console);
+		try { act(); } finally { System.Console.SetOut(console); }
 		return output.ToString().Split('\n', System.StringSplitOptions.RemoveEmptyEntries);
 	}
 
