@@ -9,10 +9,13 @@ using Xunit;
 // Each test lays out its scene as the example does and runs frames on the stand-in's loop.
 public class GameTests {
 
+	static GameTests(){
+		Application.levelLayout = Scenes.LayOut;
+	}
+
 	static WaveManager StartGame(bool campaign, int planet){
 		Scenes.campaign = campaign;
 		BtPlanet.selectedMap = planet;
-		Application.levelLayout = Scenes.LayOut;
 		Application.LoadLevel("Game");
 		return WaveManager.instance;
 	}
@@ -41,7 +44,6 @@ public class GameTests {
 
 	[Fact]
 	public void SplashLoadsTheMenuAfterFourSeconds(){
-		Application.levelLayout = Scenes.LayOut;
 		Application.LoadLevel("Splash");
 		Wait(3.9f);
 		Assert.Equal("Splash", Application.loadedLevelName);
@@ -51,7 +53,6 @@ public class GameTests {
 
 	[Fact]
 	public void SoundSwitchIsKeptInPlayerPrefsAndPlaysTheSceneMusic(){
-		Application.levelLayout = Scenes.LayOut;
 		Application.LoadLevel("Menu");
 		SoundManager sound = SoundManager.instance;
 		Audio(() => { if(sound.SwitchSound()) sound.SwitchSound(); });
