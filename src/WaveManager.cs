@@ -235,7 +235,6 @@ public class WaveManager : MonoBehaviour {
 			tran.GetComponent<EnemyBase>().Health=50;
 			break;
 		case 21:
-			group.Init(10,3);
 			if(GameManager.instance.isCampain && BtPlanet.selectedMap == 1)
 			{
 					if(PlayerPrefs.GetInt("Campain",0) < BtPlanet.selectedMap +1)
@@ -245,6 +244,7 @@ public class WaveManager : MonoBehaviour {
 				victory.Visible();
 				return;
 			}
+			group.Init(10,3);
 			break;
 		case 22:
 			GameManager.instance.TotalEnemy += 1;
